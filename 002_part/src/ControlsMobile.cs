@@ -1,0 +1,35 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ControlsMobile : MonoBehaviour
+{
+		Transform _thisTransform;
+		public float _limitHorizontal;
+		public float _limitVertical;
+	
+		// Use this for initialization
+		public virtual void Start ()
+		{
+				_thisTransform = transform;
+				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos = _thisTransform.position;
+		}
+	
+		// Update is called once per frame
+		public virtual void Update ()
+		{
+				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.x = (((Input.mousePosition.x / ((float)Screen.width)) * 2) - 1) * _limitHorizontal;
+				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.y = (((Input.mousePosition.y / ((float)Screen.height)) * 2) - 1) * _limitVertical;         
+		}
+	
+		/// <summary>
+		/// Draws the steering limits in the editor as a rectangle centred on the world origin at z
+		/// 0.
+		/// </summary>
+		public virtual void OnDrawGizmos ()
+		{
+				Gizmos.DrawLine (new Vector3 (-_limitHorizontal, _limitVertical, 0), new Vector3 (_limitHorizontal, _limitVertical, 0));
+				Gizmos.DrawLine (new Vector3 (_limitHorizontal, _limitVertical, 0), new Vector3 (_limitHorizontal, -_limitVertical, 0));
+				Gizmos.DrawLine (new Vector3 (_limitHorizontal, -_limitVertical, 0), new Vector3 (-_limitHorizontal, -_limitVertical, 0));
+				Gizmos.DrawLine (new Vector3 (-_limitHorizontal, -_limitVertical, 0), new Vector3 (-_limitHorizontal, _limitVertical, 0));
+		}
+}

@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+public class StartMenu : MonoBehaviour
+{
+	public GUISkin              GUIskin; 
+
+	public Vector2              DefaultResolution;
+	private Vector2             ResolutionRatio;
+
+	public Texture2D            TitleTexture;
+	private float               TitlePosX;
+	public Rect                 TitleRect;
+
+	public string[]             MenuText;
+	private Array               MenuTextPosX                = new Array();
+
+	public Transform[]          MenuActions;
+	private object              MenuCopy; 
+	private int                 MenuIndex;
+
+	public int                  _firstItemX                 = 0;
+	public int                  _firstItemY                 = 0;
+	public int                  _cascadeX                   = 20;
+	public int                  _cascadeY                   = 20;
+	
+	public Transform            MenuLevel;
+	public double               _menuSpeed                   = 100;
+
+	void Start ()
+	{
+		// The title starts fully off-screen to the left, one texture width out.
+		if(TitleTexture) TitlePosX = -TitleTexture.width;
+
+		for (MenuIndex = 0; MenuIndex < MenuText.Length; MenuIndex++)
+		{
+			// Each item starts off-screen to the left by 40 px per character.
+			MenuTextPosX.Push(-(MenuText[MenuIndex].Length * 40));
+		}
+
+		MenuLevel = transform;
+
+		// Scales design-resolution rects to the screen: 1920 wide on a 960 default gives 2.
+		ResolutionRatio.x = Screen.width / DefaultResolution.x;
+		ResolutionRatio.y = Screen.height / DefaultResolution.y;
+	}
+
+	void OnGUI ()
+	{
+		GUI.skin = GUIskin;
+
+		if (MenuLevel == transform)
+		{
+			// The title holds still for 0.3 s after load.
+			if (Time.timeSinceLevelLoad > 0.3)
+			{
+				// Each call closes _menuSpeed × deltaTime of the remaining gap; OnGUI runs once
+				// per GUI event, often several times a frame.
+				if(TitleTexture) TitlePosX = (float)(TitlePosX - (TitlePosX - TitleRect.x * ResolutionRatio.x) * _menuSpeed * Time.deltaTime);
+			}
+			
+			if(TitleTexture) GUI.DrawTexture (new Rect(TitlePosX, TitleRect.y * ResolutionRatio.y, TitleRect.width * ResolutionRatio.x, TitleRect.height * ResolutionRatio.y), TitleTexture);
+		}
+	}
+}
