@@ -60,6 +60,18 @@ public class StartMenu : MonoBehaviour
 			}
 			
 			if(TitleTexture) GUI.DrawTexture (new Rect(TitlePosX, TitleRect.y * ResolutionRatio.y, TitleRect.width * ResolutionRatio.x, TitleRect.height * ResolutionRatio.y), TitleTexture);
+
+			// Each item slides in as the title does, to its cascade place; a click starts its action
+			// and hides the menu until that action hands MenuLevel back.
+			for (MenuIndex = 0; MenuIndex < MenuText.Length; MenuIndex++)
+			{
+				if (Time.timeSinceLevelLoad > 0.3) MenuTextPosX[MenuIndex] = (float)(System.Convert.ToSingle(MenuTextPosX[MenuIndex]) - (System.Convert.ToSingle(MenuTextPosX[MenuIndex]) - (_firstItemX + MenuIndex * _cascadeX) * ResolutionRatio.x) * _menuSpeed * Time.deltaTime);
+				if (GUI.Button (new Rect(System.Convert.ToSingle(MenuTextPosX[MenuIndex]), (_firstItemY + MenuIndex * _cascadeY) * ResolutionRatio.y, MenuText[MenuIndex].Length * 40 * ResolutionRatio.x, 40 * ResolutionRatio.y), MenuText[MenuIndex]))
+				{
+					MenuCopy = Instantiate(MenuActions[MenuIndex]);
+					MenuLevel = (Transform)MenuCopy;
+				}
+			}
 		}
 	}
 }
