@@ -57,16 +57,17 @@ namespace UnityEngine
 		{
 			frame++;
 			GameObject[] now = objects.ToArray();
-			foreach (MonoBehaviour b in Running(now))
+			List<MonoBehaviour> running = Running(now);
+			foreach (MonoBehaviour b in running)
 			{
 				if (b.started) continue;
 				b.started = true;
 				Send(b, "Start");
 			}
 			Triggers(now);
-			foreach (MonoBehaviour b in Running(now)) if (b.started) Send(b, "Update");
+			foreach (MonoBehaviour b in running) Send(b, "Update");
 			gui.Clear();
-			foreach (MonoBehaviour b in Running(now)) if (b.started) Send(b, "OnGUI");
+			foreach (MonoBehaviour b in running) Send(b, "OnGUI");
 			click = null;
 			typed = "";
 			keys.Clear();
