@@ -173,6 +173,18 @@ public class GameTests
 	}
 
 	[Fact]
+	public void Obstacles_FlipAtRandomOnlyWhereFlipIsSet()
+	{
+		Engine.Load(1);
+		for (int i = 0; i < 40; i++) Object.Instantiate(Dispenser()._obstacles[i % 2]);
+		Frames(1);
+		System.Predicate<string> flipped = name => Engine.objects.Exists(g => g.name == name && g.transform.localScale.x < 0);
+		Assert.False(flipped("Rock(Clone)"));
+		Assert.True(flipped("Reef(Clone)"));
+		Assert.True(Engine.objects.Exists(g => g.name == "Reef(Clone)" && g.transform.localScale.x > 0));
+	}
+
+	[Fact]
 	public void RingPickup_ScoresOnceLevelsUpOnceAndBoosts()
 	{
 		Engine.Load(1);
