@@ -91,6 +91,12 @@ public class GameTests
 		Frames(1);
 		Assert.True(Shows("texture", "Title") && Shows("button", "HOW TO PLAY"));
 		Assert.False(Shows("texture", "Instructions"));
+		// At the default speed of 100 a step would pass the place; the title and items stop there.
+		Engine.Load(0);
+		((StartMenu)Camera.main.GetComponent(typeof(StartMenu)))._menuSpeed = 100;
+		Frames(20);
+		Assert.Equal(520, Drawn("texture", "Title").x);
+		Assert.Equal(500, Drawn("button", "PLAY").x);
 	}
 
 	[Fact]
