@@ -66,11 +66,10 @@ public class Dispenser : MonoBehaviour
 				if (_obstaclesRateCount >= _obstaclesRate) {
 						_obstaclesRateCount = 0;
 						if (_section == "obstacles") {
-								// Random.value can be exactly 1, which would index one past the
-								// end of _obstacles; an empty array also fails here.
-								Transform obstacle = (Transform)Instantiate (_obstacles [((int)Mathf.Floor (Random.value * _obstacles.Length))], _thisTransform.position, Quaternion.identity);
+								// An empty _obstacles array fails here.
+								Transform obstacle = (Transform)Instantiate (_obstacles [Random.Range (0, _obstacles.Length)], _thisTransform.position, Quaternion.identity);
 						} else if (_section == "rings") {
-								Transform ring = (Transform)Instantiate (_rings [((int)Mathf.Floor (Random.value * _rings.Length))], _thisTransform.position, Quaternion.identity);
+								Transform ring = (Transform)Instantiate (_rings [Random.Range (0, _rings.Length)], _thisTransform.position, Quaternion.identity);
 						}
 				}
 		}
