@@ -17,20 +17,20 @@ public class FadeOut : MonoBehaviour
 				if (((GUITexture)GetComponent (typeof(GUITexture))) != null) {
 						// Alpha is not clamped and keeps going below zero; the object is never
 						// hidden or destroyed here.
-						double alpha = ((GUITexture)GetComponent (typeof(GUITexture))) .guiTexture.color.a - _fadeoutSpeed * Time.deltaTime;
-						Color c3 = ((GUITexture)GetComponent (typeof(GUITexture))) .guiTexture.color;
+						double alpha = ((GUITexture)GetComponent (typeof(GUITexture))) .color.a - _fadeoutSpeed * Time.deltaTime;
+						Color c3 = ((GUITexture)GetComponent (typeof(GUITexture))) .color;
 						c3.a = (float)alpha;
-						((GUITexture)this.GetComponent (typeof(GUITexture))) .guiTexture.color = c3;
+						((GUITexture)GetComponent (typeof(GUITexture))) .color = c3;
 				} else if (((GUIText)GetComponent (typeof(GUIText))) != null) {
-						double alpha = ((GUIText)GetComponent (typeof(GUIText))) .guiText.material.color.a - _fadeoutSpeed * Time.deltaTime;
-						Color c3 = ((GUIText)GetComponent (typeof(GUIText))) .guiText.material.color;
+						double alpha = ((GUIText)GetComponent (typeof(GUIText))) .material.color.a - _fadeoutSpeed * Time.deltaTime;
+						Color c3 = ((GUIText)GetComponent (typeof(GUIText))) .material.color;
 						c3.a = (float)alpha;
-						((GUIText)GetComponent (typeof(GUIText))) .guiText.material.color = c3;
+						((GUIText)GetComponent (typeof(GUIText))) .material.color = c3;
 				} else if (((TextMesh)GetComponent (typeof(TextMesh))) != null) {
 						// TextMesh fades through its renderer material, which makes a per-object
 						// material instance.
-						double alpha = ((TextMesh)this.GetComponent (typeof(TextMesh))) .renderer.material.color.a - _fadeoutSpeed * Time.deltaTime;
-						Color c3 = ((TextMesh)this.GetComponent (typeof(TextMesh))) .renderer.material.color;
+						double alpha = ((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color.a - _fadeoutSpeed * Time.deltaTime;
+						Color c3 = ((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color;
 						c3.a = (float)alpha;
 						((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color = c3;
 				}

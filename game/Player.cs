@@ -80,9 +80,9 @@ public class Player : MonoBehaviour {
 			}
 		}
 
-		((TextMesh)_scoreText.GetComponent(typeof(TextMesh))).text = _score.ToString();
-		((TextMesh)_speedText.GetComponent(typeof(TextMesh))).text = _flySpeed.ToString();
-		((TextMesh)_streakText.GetComponent(typeof(TextMesh))).text = _streak + "X";
+		_scoreText.text = _score.ToString();
+		_speedText.text = _flySpeed.ToString();
+		_streakText.text = _streak + "X";
 
 		// Shrinks 0.005 per frame, not per second, so the decay rate depends on frame rate; 0.4
 		// reaches 0.1 in 60 frames.
