@@ -17,8 +17,8 @@ public class ControlsMouse : MonoBehaviour
 		// Update is called once per frame
 		public virtual void Update ()
 		{
-				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.x = (((Input.mousePosition.x / ((float)Screen.width)) * 2) - 1) * _limitHorizontal;
-				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.y = (((Input.mousePosition.y / ((float)Screen.height)) * 2) - 1) * _limitVertical;
+				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.x = (((Input.mousePosition.x / Screen.width) * 2) - 1) * _limitHorizontal;
+				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.y = (((Input.mousePosition.y / Screen.height) * 2) - 1) * _limitVertical;
 				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.x = Mathf.Clamp (((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.x, -_limitHorizontal, _limitHorizontal);
 				((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.y = Mathf.Clamp (((Player)_thisTransform.GetComponent (typeof(Player))) ._targetPos.y, -_limitVertical, _limitVertical);
 		}

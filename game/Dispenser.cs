@@ -49,7 +49,7 @@ public class Dispenser : MonoBehaviour
 				} else {
 						// The integer overload of Random.Range excludes the upper bound, so each
 						// new section length is 30 to 49.
-						_changeSection = Random.Range ((int)30, (int)50);
+						_changeSection = Random.Range (30, 50);
 						if (_section == "rings") { 
 								_section = "obstacles";
 								// Obstacle sections spawn every 20 units of travel and ring
@@ -67,9 +67,9 @@ public class Dispenser : MonoBehaviour
 						_obstaclesRateCount = 0;
 						if (_section == "obstacles") {
 								// An empty _obstacles array fails here.
-								Transform obstacle = (Transform)Instantiate (_obstacles [Random.Range (0, _obstacles.Length)], _thisTransform.position, Quaternion.identity);
+								Instantiate (_obstacles [Random.Range (0, _obstacles.Length)], _thisTransform.position, Quaternion.identity);
 						} else if (_section == "rings") {
-								Transform ring = (Transform)Instantiate (_rings [Random.Range (0, _rings.Length)], _thisTransform.position, Quaternion.identity);
+								Instantiate (_rings [Random.Range (0, _rings.Length)], _thisTransform.position, Quaternion.identity);
 						}
 				}
 		}

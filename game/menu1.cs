@@ -16,11 +16,11 @@ public class menu1 : MonoBehaviour {
 		// 2*(W/2))/2, which is 0 for even or odd widths.
 		int width_space = Screen.width / 2;
 		int height_space = Screen.height / 8;
-		Rect highscores_rect = new Rect((float)((Screen.width - 2 * width_space) / 2), (float)(Screen.height / 2), (float)(width_space), (float)(height_space));
+		Rect highscores_rect = new Rect((Screen.width - 2 * width_space) / 2, Screen.height / 2, width_space, height_space);
 		// With a height of 800, height_space is 100: PLAY at y 295, HIGHSCORES at 400, MORE GAMES
 		// at 505, leaving 5-pixel gaps.
-		Rect gooary_rect = new Rect((float)((Screen.width - 2 * width_space) / 2), (Screen.height + (float)(height_space) * 2.1f) / 2, (float)(width_space), (float)(height_space));
-		Rect exit_rect = new Rect((float)((Screen.width - 2 * width_space) / 2), (Screen.height - (float)(height_space) * 2.1f) / 2, (float)(width_space), (float)(height_space));
+		Rect gooary_rect = new Rect((Screen.width - 2 * width_space) / 2, (Screen.height + height_space * 2.1f) / 2, width_space, height_space);
+		Rect exit_rect = new Rect((Screen.width - 2 * width_space) / 2, (Screen.height - height_space * 2.1f) / 2, width_space, height_space);
 		GUIStyle button_style = new GUIStyle(GUI.skin.button);
 		button_style.fontSize = 24;
 		// OnGUI redraws every button on each event, and GUI.Button returns true only on the click.

@@ -15,9 +15,9 @@ public class menu2 : MonoBehaviour {
 		// Each button is a third of the screen wide and sits at the left edge.
 		int width_space = Screen.width / 3;
 		int height_space = Screen.height / 8;
-		Rect highscores_rect = new Rect((float)(0), (float)(Screen.height / 2), (float)(width_space), (float)(height_space));
-		Rect gooary_rect = new Rect((float)(0), (Screen.height + (float)(height_space) * 2.1f) / 2, (float)(width_space), (float)(height_space));
-		Rect exit_rect = new Rect((float)(0), (Screen.height - (float)(height_space) * 2.1f) / 2, (float)(width_space), (float)(height_space));
+		Rect highscores_rect = new Rect(0, Screen.height / 2, width_space, height_space);
+		Rect gooary_rect = new Rect(0, (Screen.height + height_space * 2.1f) / 2, width_space, height_space);
+		Rect exit_rect = new Rect(0, (Screen.height - height_space * 2.1f) / 2, width_space, height_space);
 		GUIStyle button_style = new GUIStyle(GUI.skin.button);
 		button_style.fontSize = 24;
 		if (GUI.Button(exit_rect, "PLAY AGAIN", button_style)) {
