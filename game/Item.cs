@@ -26,23 +26,19 @@ public class Item : MonoBehaviour
 				_thisTransform.localScale = Vector3.zero;
 				// Starts at the bottom of the player's steering range, then rises by up to
 				// _offsetY.
-				float ylerp = ((ControlsMouse)_player.GetComponent (typeof(ControlsMouse))) ._limitVertical * -1;
 				Vector3 startPos = _thisTransform.position;
-				startPos.y = ylerp;
+				startPos.y = ((ControlsMouse)_player.GetComponent (typeof(ControlsMouse))) ._limitVertical * -1;
 				_thisTransform.position = startPos;
-				float zrot = Random.Range (_minRotation, _maxRotation);
 				Vector3 euler = _thisTransform.localEulerAngles;
-				euler.y = zrot;
+				euler.y = Random.Range (_minRotation, _maxRotation);
 				_thisTransform.localEulerAngles = euler;
-				float posx = _thisTransform.position.x + Random.Range (-_offsetX, _offsetX);
 				Vector3 posX = _thisTransform.position;
-				posX.x = posx;
+				posX.x += Random.Range (-_offsetX, _offsetX);
 				_thisTransform.position = posX;
-				// The integer overload of Random.Range is used here, so the rise is a whole number
-				// from 0 to _offsetY-1.
-				float posy = _thisTransform.position.y + Random.Range (0, _offsetY);
+				// _offsetY is a float, so the float overload of Random.Range gives any rise from 0
+				// to _offsetY.
 				Vector3 posY = _thisTransform.position;
-				posY.y = posy;
+				posY.y += Random.Range (0, _offsetY);
 				_thisTransform.position = posY;
 		}
 	
