@@ -18,21 +18,21 @@ public class FadeOut : MonoBehaviour
 						// Alpha is not clamped and keeps going below zero; the object is never
 						// hidden or destroyed here.
 						double alpha = ((GUITexture)GetComponent (typeof(GUITexture))) .color.a - _fadeoutSpeed * Time.deltaTime;
-						Color c3 = ((GUITexture)GetComponent (typeof(GUITexture))) .color;
-						c3.a = (float)alpha;
-						((GUITexture)GetComponent (typeof(GUITexture))) .color = c3;
+						Color color = ((GUITexture)GetComponent (typeof(GUITexture))) .color;
+						color.a = (float)alpha;
+						((GUITexture)GetComponent (typeof(GUITexture))) .color = color;
 				} else if (((GUIText)GetComponent (typeof(GUIText))) != null) {
 						double alpha = ((GUIText)GetComponent (typeof(GUIText))) .material.color.a - _fadeoutSpeed * Time.deltaTime;
-						Color c3 = ((GUIText)GetComponent (typeof(GUIText))) .material.color;
-						c3.a = (float)alpha;
-						((GUIText)GetComponent (typeof(GUIText))) .material.color = c3;
+						Color color = ((GUIText)GetComponent (typeof(GUIText))) .material.color;
+						color.a = (float)alpha;
+						((GUIText)GetComponent (typeof(GUIText))) .material.color = color;
 				} else if (((TextMesh)GetComponent (typeof(TextMesh))) != null) {
 						// TextMesh fades through its renderer material, which makes a per-object
 						// material instance.
 						double alpha = ((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color.a - _fadeoutSpeed * Time.deltaTime;
-						Color c3 = ((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color;
-						c3.a = (float)alpha;
-						((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color = c3;
+						Color color = ((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color;
+						color.a = (float)alpha;
+						((TextMesh)GetComponent (typeof(TextMesh))) .renderer.material.color = color;
 				}
 		}
 }
