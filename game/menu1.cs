@@ -3,7 +3,7 @@ using UnityEngine;
 
 [Serializable]
 public class menu1 : MonoBehaviour {
-	public string PlayerNAME;
+	public string PlayerNAME = string.Empty;
 	public string SavedNAME;
 	public virtual void Start() {
 	}
@@ -20,11 +20,11 @@ public class menu1 : MonoBehaviour {
 		// With a height of 800, height_space is 100: PLAY at y 295, HIGHSCORES at 400, MORE GAMES
 		// at 505, leaving 5-pixel gaps.
 		Rect gooary_rect = new Rect((Screen.width - 2 * width_space) / 2, (Screen.height + height_space * 2.1f) / 2, width_space, height_space);
-		Rect exit_rect = new Rect((Screen.width - 2 * width_space) / 2, (Screen.height - height_space * 2.1f) / 2, width_space, height_space);
+		Rect play_rect = new Rect((Screen.width - 2 * width_space) / 2, (Screen.height - height_space * 2.1f) / 2, width_space, height_space);
 		GUIStyle button_style = new GUIStyle(GUI.skin.button);
 		button_style.fontSize = 24;
 		// OnGUI redraws every button on each event, and GUI.Button returns true only on the click.
-		if (GUI.Button(exit_rect, "PLAY", button_style)) {
+		if (GUI.Button(play_rect, "PLAY", button_style)) {
 			Application.LoadLevel(1);
 		}
 		if (GUI.Button(highscores_rect, "HIGHSCORES", button_style)) {
@@ -33,13 +33,6 @@ public class menu1 : MonoBehaviour {
 		if (GUI.Button(gooary_rect, "MORE GAMES", button_style)) {
 			Application.OpenURL("http://www.gamestudio.example/ads/appwall.html");
 		}
-	}
-	
-	public virtual void Main() {
-	}
-	
-	public menu1() {
-		PlayerNAME = string.Empty;
 	}
 	
 }
