@@ -31,25 +31,25 @@ public class HScores : MonoBehaviour
 				// controls start at the horizontal centre.
 				int width = Screen.width / 3;
 				int height = Screen.height / 8;
-				var Enter1Rect = new Rect (Screen.width / 2, (Screen.height + (height * 1.1f)) / 2, width, height / 2);
-				var Enter2Rect = new Rect (Screen.width / 2, (Screen.height + (height * 2.2f)) / 2, width, height / 2);
-				var Input1Rect = new Rect (Screen.width / 2, Screen.height / 2, width, height / 2);
-				var Input2Rect = new Rect (Screen.width / 2, Input1Rect.y - height / 2, width * 2, height);
-				var textFieldStyleLabel = new GUIStyle (GUI.skin.label);
-				textFieldStyleLabel.fontSize = 18;
+				var SaveRect = new Rect (Screen.width / 2, (Screen.height + (height * 1.1f)) / 2, width, height / 2);
+				var CloseRect = new Rect (Screen.width / 2, (Screen.height + (height * 2.2f)) / 2, width, height / 2);
+				var NameRect = new Rect (Screen.width / 2, Screen.height / 2, width, height / 2);
+				var LabelRect = new Rect (Screen.width / 2, NameRect.y - height / 2, width * 2, height);
+				var labelStyle = new GUIStyle (GUI.skin.label);
+				labelStyle.fontSize = 18;
 				var textFieldStyle = new GUIStyle (GUI.skin.textField);
 				textFieldStyle.fontSize = 18;
-				var textLabel = new GUIStyle (GUI.skin.button);
-				textLabel.fontSize = 18;
-				GUI.Label (Input2Rect, "SAVE SCORE:", textFieldStyleLabel);
-				PlayerNAME = GUI.TextArea (Input1Rect, PlayerNAME, textFieldStyle);
-				if (GUI.Button (Enter1Rect, "Save Score", textLabel)) {
+				var buttonStyle = new GUIStyle (GUI.skin.button);
+				buttonStyle.fontSize = 18;
+				GUI.Label (LabelRect, "SAVE SCORE:", labelStyle);
+				PlayerNAME = GUI.TextArea (NameRect, PlayerNAME, textFieldStyle);
+				if (GUI.Button (SaveRect, "Save Score", buttonStyle)) {
 						SaveName (PlayerNAME);
 						// The score in the URL is offset by 13980, so whatever reads it must
 						// subtract the same amount; the name is URL-escaped.
 						Application.OpenURL (primeraparte + (Player._score + 13980) + segundaparte + WWW.EscapeURL (PlayerNAME ?? string.Empty));
 				}
-				if (GUI.Button (Enter2Rect, "Close", textLabel)) {
+				if (GUI.Button (CloseRect, "Close", buttonStyle)) {
 						// The score is static, so it has to be reset before reloading scene 0 or
 						// it would carry into the next run.
 						Player._score = 0;
@@ -59,12 +59,11 @@ public class HScores : MonoBehaviour
 		}
 	
 		/// <summary>
-		/// The parameter hides the PlayerNAME field; it stores the argument both in PlayerPrefs and
-		/// in SavedNAME.
+		/// Stores the name both in PlayerPrefs and in SavedNAME.
 		/// </summary>
-		public virtual void SaveName (string PlayerNAME)
+		public virtual void SaveName (string playerName)
 		{
-				PlayerPrefs.SetString ("Stored Name", PlayerNAME);
-				SavedNAME = PlayerNAME;
+				PlayerPrefs.SetString ("Stored Name", playerName);
+				SavedNAME = playerName;
 		}
 }
