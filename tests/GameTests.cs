@@ -7,7 +7,7 @@ using Xunit;
 // The engine's state is static, as Unity's is.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each job of ../shared/JOBS.md through the example's scenes and the engine's frame loop, then the rules the jobs rest on.</summary>
+/// <summary>What the game does, through the example's scenes and the engine's frame loop, then the rules it rests on.</summary>
 public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
