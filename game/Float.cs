@@ -22,17 +22,15 @@ public class Float : MonoBehaviour
 				if (_floatRange > 0) {
 						// Local y is overwritten, not added to, so the object bobs around its
 						// parent's origin between -range and +range.
-						float ylerp = Mathf.Sin (_floatSpeed * Time.time) * _floatRange;
 						Vector3 localPos = _thisTransform.localPosition;
-						localPos.y = ylerp;
+						localPos.y = Mathf.Sin (_floatSpeed * Time.time) * _floatRange;
 						_thisTransform.localPosition = localPos;
 				}
 				if (_rotateRange > 0) {
 						// Rolls between -range and +range degrees; with speed 1 one full swing
 						// takes about 6.28 seconds.
-						float zlerp = Mathf.Sin (_rotateSpeed * Time.time) * _rotateRange;
 						Vector3 localEuler = _thisTransform.localEulerAngles;
-						localEuler.z = zlerp;
+						localEuler.z = Mathf.Sin (_rotateSpeed * Time.time) * _rotateRange;
 						_thisTransform.localEulerAngles = localEuler;
 				}
 		}
