@@ -51,12 +51,14 @@ public class StartMenu : MonoBehaviour
 
 		if (MenuLevel == transform)
 		{
+			// Each call closes _menuSpeed × deltaTime of the remaining gap, at most all of it, so the
+			// title and items never overshoot; OnGUI runs once per GUI event, often several times a frame.
+			float step = Mathf.Clamp((float)(_menuSpeed * Time.deltaTime), 0, 1);
+
 			// The title holds still for 0.3 s after load.
 			if (Time.timeSinceLevelLoad > 0.3)
 			{
-				// Each call closes _menuSpeed × deltaTime of the remaining gap, at most all of it, so the
-				// title never overshoots; OnGUI runs once per GUI event, often several times a frame.
-				if(TitleTexture) TitlePosX = TitlePosX - (TitlePosX - TitleRect.x * ResolutionRatio.x) * Mathf.Clamp((float)(_menuSpeed * Time.deltaTime), 0, 1);
+				if(TitleTexture) TitlePosX = TitlePosX - (TitlePosX - TitleRect.x * ResolutionRatio.x) * step;
 			}
 			
 			if(TitleTexture) GUI.DrawTexture (new Rect(TitlePosX, TitleRect.y * ResolutionRatio.y, TitleRect.width * ResolutionRatio.x, TitleRect.height * ResolutionRatio.y), TitleTexture);
@@ -65,7 +67,7 @@ public class StartMenu : MonoBehaviour
 			// and hides the menu until that action hands MenuLevel back.
 			for (MenuIndex = 0; MenuIndex < MenuText.Length; MenuIndex++)
 			{
-				if (Time.timeSinceLevelLoad > 0.3) MenuTextPosX[MenuIndex] = System.Convert.ToSingle(MenuTextPosX[MenuIndex]) - (System.Convert.ToSingle(MenuTextPosX[MenuIndex]) - (_firstItemX + MenuIndex * _cascadeX) * ResolutionRatio.x) * Mathf.Clamp((float)(_menuSpeed * Time.deltaTime), 0, 1);
+				if (Time.timeSinceLevelLoad > 0.3) MenuTextPosX[MenuIndex] = System.Convert.ToSingle(MenuTextPosX[MenuIndex]) - (System.Convert.ToSingle(MenuTextPosX[MenuIndex]) - (_firstItemX + MenuIndex * _cascadeX) * ResolutionRatio.x) * step;
 				if (GUI.Button (new Rect(System.Convert.ToSingle(MenuTextPosX[MenuIndex]), (_firstItemY + MenuIndex * _cascadeY) * ResolutionRatio.y, MenuText[MenuIndex].Length * 40 * ResolutionRatio.x, 40 * ResolutionRatio.y), MenuText[MenuIndex]))
 				{
 					MenuCopy = Instantiate(MenuActions[MenuIndex]);
